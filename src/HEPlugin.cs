@@ -55,6 +55,7 @@ namespace HEPlugin
             filename = fn;
             map = new Map();
             map.Open(filename, true, true, false, false, false);
+            opened = true;
         }
 
         /// <summary>
@@ -63,6 +64,7 @@ namespace HEPlugin
         public void CloseMap()
         {
             map.Close();
+            opened = false;
         }
 
         /// <summary>
