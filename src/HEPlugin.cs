@@ -44,7 +44,7 @@ namespace HEPlugin
 
         public string GetVersion()
         {
-            return Application.ProductVersion.ToString();
+            return Application.ProductVersion;
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace HEPlugin
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && ((object)components != null))
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
