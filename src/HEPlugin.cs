@@ -230,14 +230,11 @@ this.ResumeLayout(false);
             this.COLORD.ShowDialog();
             // Each channel byte from 0 to 255 becomes a fraction from 0 to 1, so 255 gives 1, 128
             // gives about 0.502 and 0 gives 0.
-            float h1 = System.Convert.ToSingle(COLORD.Color.R) / 255.0f;
             // ToString uses the current culture, so the decimal separator may be a comma rather
             // than a point.
-            boxr.Text = h1.ToString();
-            float h2 = System.Convert.ToSingle(COLORD.Color.G) / 255.0f;
-            boxg.Text = h2.ToString();
-            float h3 = System.Convert.ToSingle(COLORD.Color.B) / 255.0f;
-            boxb.Text = h3.ToString();
+            boxr.Text = (COLORD.Color.R / 255.0f).ToString();
+            boxg.Text = (COLORD.Color.G / 255.0f).ToString();
+            boxb.Text = (COLORD.Color.B / 255.0f).ToString();
             // FromArgb with three components makes the preview fully opaque, showing the same
             // colour as the three fields.
             this.pictureBox1.BackColor = Color.FromArgb(COLORD.Color.R, COLORD.Color.G, COLORD.Color.B);
